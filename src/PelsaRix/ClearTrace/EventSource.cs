@@ -1,0 +1,9 @@
+namespace PelsaRix.ClearTrace
+{
+	public class EventSource
+	{
+		public EventSource()
+		{
+		}
+	}
+}
