@@ -8,6 +8,10 @@ namespace ClearTraceGui
 {
     static class Program
     {
+        // The bug tracker and user that error reports and feedback are filed with.
+        internal const string BugTrackerUrl = "http://bugtracker.example:8080/scoutsubmit.asp";
+        internal const string BugTrackerUser = "Alex Sample";
+
         /// <summary>
         /// The main entry point for the application.
         /// </summary>
@@ -95,9 +99,9 @@ namespace ClearTraceGui
             
             try
             {
-                return System.Web.HttpUtility.UrlDecode(PelsaRix.ErrorHandling.FogBugz.Submit("http://bugtracker.example:8080/scoutsubmit.asp",
+                return System.Web.HttpUtility.UrlDecode(PelsaRix.ErrorHandling.FogBugz.Submit(BugTrackerUrl,
                     System.Web.HttpUtility.UrlEncode(title),
-                    System.Web.HttpUtility.UrlEncode("Alex Sample"),
+                    System.Web.HttpUtility.UrlEncode(BugTrackerUser),
                     System.Web.HttpUtility.UrlEncode("ClearTrace"),
                     System.Web.HttpUtility.UrlEncode("AutoReport"),
                     System.Web.HttpUtility.UrlEncode(description),

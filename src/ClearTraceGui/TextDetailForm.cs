@@ -76,28 +76,25 @@ namespace ClearTraceGui
             "AND" + "\r\n" +
             "	TextDataHashCode = " + _hashCode.ToString();
 
+            string eventClassFilter = "\r\nAND\r\n	EventClass IN (45, 41)\r\n";
             if (traceEvents == PelsaRix.ClearTrace.TraceEvent.Batches)
             {
                 // Event classes 10 and 12 are used when the event is Batches, and 45 and 41 for
                 // any other TraceEvent value. The same pair must be kept in PopulateHistory, or
                 // the two tabs will count different events.
-                sqlStatement = sqlStatement + "\r\nAND\r\n	EventClass IN (10, 12)\r\n";
+                eventClassFilter = "\r\nAND\r\n	EventClass IN (10, 12)\r\n";
             }
-            else
-            {
-                sqlStatement = sqlStatement + "\r\nAND\r\n	EventClass IN (45, 41)\r\n";
-            }
+            sqlStatement = sqlStatement + eventClassFilter;
 
-            // Only the newest CalendarDate for this trace and hash is shown. The subquery has no
-            // EventClass filter, so that date may hold no rows of the chosen class, and then the
-            // grid is empty.
+            // Only the newest CalendarDate for this trace and hash that holds the chosen event
+            // classes is shown; the subquery filters them as the outer query does.
             sqlStatement = sqlStatement +
 
             "\r\n\r\nAND\r\n" +
             "	CalendarDate = (SELECT	MAX(CalendarDate) " + "\r\n" +
             "					FROM	dbo.CTTraceSummaryView  " + "\r\n" +
             "					WHERE	TraceName = @TraceName" + "\r\n" +
-            "					AND		TextDataHashCode = " + _hashCode.ToString() + ")	" + "\r\n" +
+            "					AND		TextDataHashCode = " + _hashCode.ToString() + eventClassFilter + ")	" + "\r\n" +
             "GROUP BY " + "\r\n" +
             "	HostName, LoginName, ApplicationName" + "\r\n" +
             "ORDER BY " + "\r\n" +
@@ -111,9 +108,11 @@ namespace ClearTraceGui
             cmSql.Parameters.AddWithValue("@TraceName", _traceName ?? string.Empty);
 
             cnSql.Open();
-            // The grid reads the rows while DataSource is assigned, so closing the connection on
-            // line 111 must stay after this binding.
-            binding.DataSource = cmSql.ExecuteReader();
+            // The rows are loaded into a table before binding: Mono's BindingSource resets the
+            // reader's enumerator, which a SqlDataReader doesn't support.
+            DataTable sources = new DataTable();
+            sources.Load(cmSql.ExecuteReader());
+            binding.DataSource = sources;
 
             this.dgQuerySource.AutoGenerateColumns = true;
 
@@ -170,10 +169,10 @@ namespace ClearTraceGui
             cmSql.Parameters.AddWithValue("@TraceName", _traceName ?? string.Empty);
 
             cnSql.Open();
-            // Binding a SqlDataReader to a BindingSource makes the grid read every row while
-            // DataSource is being set. The reader must still be open at that point, so the
-            // connection is closed only after the grid is bound.
-            binding.DataSource = cmSql.ExecuteReader();
+            // The rows are loaded into a table before binding, as in PopulateSource.
+            DataTable history = new DataTable();
+            history.Load(cmSql.ExecuteReader());
+            binding.DataSource = history;
 
             this.dgSqlHistory.AutoGenerateColumns = true;
 

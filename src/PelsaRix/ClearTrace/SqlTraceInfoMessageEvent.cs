@@ -5,4 +5,7 @@ namespace PelsaRix.ClearTrace
     /// </summary>
     public delegate void SqlTraceInfoMessageEventHandler(object sender, SqlTraceInfoMessageEventArgs e);
 
+    public class SqlTraceInfoMessageEventArgs : System.EventArgs
+    {
+    }
 }
