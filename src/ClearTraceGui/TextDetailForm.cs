@@ -35,19 +35,26 @@ namespace ClearTraceGui
                 "WHERE" + "\r\n" +
                 "	TextDataHashCode = " + _hashCode.ToString(), cnSql);
 
-            cnSql.Open();
-
-            SqlDataReader rdrDetails = cmSql.ExecuteReader();
-            if (rdrDetails.Read())
+            // The connection is closed in finally, so a failed query still releases it.
+            try
             {
-                // GetString throws on a database NULL, so both text columns are expected to be
-                // non-null.
-                rtbNormalized.Text = rdrDetails.GetString(1);
-                rtbSample.Text = rdrDetails.GetString(2);
-            }
+                cnSql.Open();
 
-            rdrDetails.Close();
-            cnSql.Close();
+                SqlDataReader rdrDetails = cmSql.ExecuteReader();
+                if (rdrDetails.Read())
+                {
+                    // GetString throws on a database NULL, so both text columns are expected to be
+                    // non-null.
+                    rtbNormalized.Text = rdrDetails.GetString(1);
+                    rtbSample.Text = rdrDetails.GetString(2);
+                }
+
+                rdrDetails.Close();
+            }
+            finally
+            {
+                cnSql.Close();
+            }
 
             PopulateHistory(traceEvent);
 
@@ -107,19 +114,24 @@ namespace ClearTraceGui
             // value.
             cmSql.Parameters.AddWithValue("@TraceName", _traceName ?? string.Empty);
 
-            cnSql.Open();
-            // The rows are loaded into a table before binding: Mono's BindingSource resets the
-            // reader's enumerator, which a SqlDataReader doesn't support.
-            DataTable sources = new DataTable();
-            sources.Load(cmSql.ExecuteReader());
-            binding.DataSource = sources;
+            try
+            {
+                cnSql.Open();
+                // The rows are loaded into a table before binding: Mono's BindingSource resets the
+                // reader's enumerator, which a SqlDataReader doesn't support.
+                DataTable sources = new DataTable();
+                sources.Load(cmSql.ExecuteReader());
+                binding.DataSource = sources;
 
-            this.dgQuerySource.AutoGenerateColumns = true;
+                this.dgQuerySource.AutoGenerateColumns = true;
 
-            this.dgQuerySource.DataSource = binding;
-            this.dgQuerySource.Show();
-
-            cnSql.Close();
+                this.dgQuerySource.DataSource = binding;
+                this.dgQuerySource.Show();
+            }
+            finally
+            {
+                cnSql.Close();
+            }
         }
 
         private void TextDetailForm_Load(object sender, EventArgs e)
@@ -168,18 +180,23 @@ namespace ClearTraceGui
             SqlCommand cmSql = new SqlCommand(sqlStatement, cnSql);
             cmSql.Parameters.AddWithValue("@TraceName", _traceName ?? string.Empty);
 
-            cnSql.Open();
-            // The rows are loaded into a table before binding, as in PopulateSource.
-            DataTable history = new DataTable();
-            history.Load(cmSql.ExecuteReader());
-            binding.DataSource = history;
+            try
+            {
+                cnSql.Open();
+                // The rows are loaded into a table before binding, as in PopulateSource.
+                DataTable history = new DataTable();
+                history.Load(cmSql.ExecuteReader());
+                binding.DataSource = history;
 
-            this.dgSqlHistory.AutoGenerateColumns = true;
+                this.dgSqlHistory.AutoGenerateColumns = true;
 
-            this.dgSqlHistory.DataSource = binding;
-            this.dgSqlHistory.Show();
-
-            cnSql.Close();
+                this.dgSqlHistory.DataSource = binding;
+                this.dgSqlHistory.Show();
+            }
+            finally
+            {
+                cnSql.Close();
+            }
             FormatDataGrid();
         }
 
@@ -301,10 +318,16 @@ namespace ClearTraceGui
 
             cmSql.Parameters.Add(aSqlName);
 
-            cnSql.Open();
-            cmSql.ExecuteNonQuery();
-            cnSql.Close();
-            cnSql.Dispose();
+            try
+            {
+                cnSql.Open();
+                cmSql.ExecuteNonQuery();
+            }
+            finally
+            {
+                cnSql.Close();
+                cnSql.Dispose();
+            }
 
             // The button stays disabled until the text changes again, so the same name is not
             // written twice.
