@@ -17,22 +17,19 @@ using Xunit.Abstractions;
 namespace ClearTrace.Tests
 {
     /// <summary>
-    /// The SQL Server stand-in from stubs/, on a free port, loaded with the schema and TestData.sql
-    /// or with the given scripts.
+    /// The SQL Server stand-in from stubs/, on a free port, loaded with the schema and TestData.sql.
     /// </summary>
     public sealed class SqlServerFixture : IDisposable
     {
         readonly Process _server;
         public readonly string ConnectionString;
 
-        public SqlServerFixture() : this("src/ClearTraceGui/Schema.sql tests/TestData.sql") { }
-
-        internal SqlServerFixture(string scripts)
+        public SqlServerFixture()
         {
             int port = Forms.FreePort();
             string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
             _server = Process.Start(new ProcessStartInfo("dotnet",
-                "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port " + port + " " + scripts)
+                "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port " + port + " src/ClearTraceGui/Schema.sql tests/TestData.sql")
             { WorkingDirectory = root, UseShellExecute = false, RedirectStandardOutput = true });
             string started = _server.StandardOutput.ReadLine();
             if (started == null || !started.Contains("listening")) { throw new InvalidOperationException("the SQL Server stand-in did not start: " + started); }

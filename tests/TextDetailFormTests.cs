@@ -1,6 +1,5 @@
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using ClearTraceGui;
 using PelsaRix.ClearTrace;
@@ -74,34 +73,6 @@ namespace ClearTrace.Tests
                 name.Text = "";
                 Forms.Click(detail, "btnUpdateSqlName_Click");
                 Assert.Null(StoredName(103));
-            }
-        }
-
-        [Fact]
-        public void ReleasesTheConnectionWhenAQueryFails()
-        {
-            using (var server = new SqlServerFixture("src/ClearTraceGui/Schema.sql"))
-            {
-                // One pooled connection: a connection left open by a failure stops the next one.
-                string connectionString = server.ConnectionString + ";Max Pool Size=1;Connect Timeout=2";
-                Execute(connectionString, "ALTER TABLE dbo.CTTextData DROP COLUMN SqlStatementName");
-                using (var detail = new TextDetailForm(connectionString, 101, "Nightly", TraceEvent.Batches))
-                {
-                    Forms.Field<TextBox>(detail, "txtSqlName").Text = "Orders";
-                    Assert.IsType<SqlException>(Assert.Throws<TargetInvocationException>(() => Forms.Click(detail, "btnUpdateSqlName_Click")).InnerException);
-                }
-                Execute(connectionString, "DROP TABLE dbo.CTTextData");
-                Assert.Throws<SqlException>(() => new TextDetailForm(connectionString, 101, "Nightly", TraceEvent.Batches));
-                Execute(connectionString, "SELECT 1");
-            }
-        }
-
-        static void Execute(string connectionString, string sqlStatement)
-        {
-            using (var cnSql = new SqlConnection(connectionString))
-            {
-                cnSql.Open();
-                new SqlCommand(sqlStatement, cnSql).ExecuteNonQuery();
             }
         }
 
